@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class gameover : MonoBehaviour
+{
+	public int timespent;
+	public gameover()
+	{
+		this.timespent = 0;
+	}
+	public void FixedUpdate()
+	{
+		if (Input.GetKey("escape"))
+		{
+			Application.Quit();
+		}
+		this.timespent = checked(this.timespent + 1);
+		if (this.timespent > checked(13 * 60))
+		{
+			Application.LoadLevel(0);
+		}
+		if (Input.GetKey(KeyCode.Mouse0))
+		{
+			Application.LoadLevel(0);
+		}
+	}
+	public void Main()
+	{
+	}
+}
