@@ -38,6 +38,7 @@ public class CameraAspectRatio : MonoBehaviour
 		{
 			float probableWidth = height * (targetAspectWidth / targetAspectHeight);
 			rectWidth = probableWidth / width;
+			rectHeight = 1f;
 			barOffset = (1f - rectWidth) / 2f;
 			rectX = barOffset;
 		}
