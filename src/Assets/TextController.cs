@@ -27,21 +27,17 @@ public class TextController : MonoBehaviour
 	}
 	public void FixedUpdate()
 	{
-		TextController textController = this;
 		if (this.showmessage > 0)
 		{
-			this.showmessage = checked(this.showmessage - 1);
-			float x = 0.5f;
+			this.showmessage--;
 			Vector3 position = this.blackbox.transform.position;
-			position.x = x;
+			position.x = 0.5f;
 			this.blackbox.transform.position = position;
-			float x2 = 0.5f;
 			Vector3 position2 = this.textstring1.transform.position;
-			position2.x = x2;
+			position2.x = 0.5f;
 			this.textstring1.transform.position = position2;
-			float x3 = 0.5f;
 			Vector3 position3 = this.textstring2.transform.position;
-			position3.x = x3;
+			position3.x = 0.5f;
 			this.textstring2.transform.position = position3;
 			RuntimeServices.SetProperty((object)this.textstring1.GetComponent("GUIText"), "text", (object)this.currentmessage);
 			RuntimeServices.SetProperty((object)this.textstring2.GetComponent("GUIText"), "text", (object)this.currentmessage2);
@@ -49,69 +45,66 @@ public class TextController : MonoBehaviour
 			{
 				if (this.followup == 1)
 				{
-					textController.setmessage("Could you fetch some", "tinder in the woods?", 180, 0, 2);
+					this.setmessage("Could you fetch some", "tinder in the woods?", 180, 0, 2);
 				}
 				else
 				{
 					if (this.followup == 2)
 					{
-						textController.setmessage("Yes mummy.", "", 180, 3, 100);
+						this.setmessage("Yes mummy.", "", 180, 3, 100);
 					}
 					else
 					{
 						if (this.followup == 3)
 						{
-							textController.setmessage("It sure is cold...", "", 180, 5, 4);
+							this.setmessage("It sure is cold...", "", 180, 5, 4);
 						}
 						else
 						{
 							if (this.followup == 4)
 							{
-								int y = (int)-100;
 								Vector3 position4 = GameObject.Find("stepmom").transform.position;
-								position4.y = y;
+								position4.y = -100f;
 								GameObject.Find("stepmom").transform.position = position4;
-								GameObject.Find("First Person Controller").transform.position = new Vector3(214.8165f * -1, 5f, 86.95299f);
+								GameObject.Find("First Person Controller").transform.position = new Vector3(-214.8165f, 5f, 86.95299f);
 								GameObject.Find("First Person Controller").transform.localEulerAngles = new Vector3(0f, 266f, 0f);
 								GameObject.Find("Main Camera").transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 								RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "stepmode2", (object)true);
-								textController.setmessage("Now to take care of", "that little boy.", 180, 2, 101);
+								this.setmessage("Now to take care of", "that little boy.", 180, 2, 101);
 							}
 							else
 							{
 								if (this.followup == 5)
 								{
-									float y2 = 1.634427f * -1;
 									Vector3 position5 = GameObject.Find("stepmom").transform.position;
-									position5.y = y2;
+									position5.y = -1.634427f;
 									GameObject.Find("stepmom").transform.position = position5;
-									GameObject.Find("First Person Controller").transform.position = new Vector3(232.2087f * -1, 9f, 84.8053f);
+									GameObject.Find("First Person Controller").transform.position = new Vector3(-232.2087f, 9f, 84.8053f);
 									GameObject.Find("First Person Controller").transform.localEulerAngles = new Vector3(0f, 266f, 0f);
 									GameObject.Find("Main Camera").transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-									int y3 = (int)-100;
 									Vector3 position6 = GameObject.Find("kidinsnowfield").transform.position;
-									position6.y = y3;
+									position6.y = -100f;
 									GameObject.Find("kidinsnowfield").transform.position = position6;
 									RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "stepmode2", (object)false);
-									textController.setmessage("There, all gathered.", "Now to get back.", 180, 4, 102);
+									this.setmessage("There, all gathered.", "Now to get back.", 180, 4, 102);
 								}
 								else
 								{
 									if (this.followup == 6)
 									{
-										textController.setmessage("Maybe I should", "stay out here", 180, 5, 7);
+										this.setmessage("Maybe I should", "stay out here", 180, 5, 7);
 									}
 									else
 									{
 										if (this.followup == 7)
 										{
-											textController.setmessage("in relative warmth.", "", 180, 4, 100);
+											this.setmessage("in relative warmth.", "", 180, 4, 100);
 										}
 										else
 										{
 											if (this.followup == 8)
 											{
-												textController.setmessage("I'm glad you're", "not my son.", 360, 1, 9);
+												this.setmessage("I'm glad you're", "not my son.", 360, 1, 9);
 											}
 											else
 											{
@@ -131,9 +124,8 @@ public class TextController : MonoBehaviour
 													{
 														if (this.followup == 101)
 														{
-															float y4 = 7.19f;
 															Vector3 position7 = GameObject.Find("midpoint").transform.position;
-															position7.y = y4;
+															position7.y = 7.19f;
 															GameObject.Find("midpoint").transform.position = position7;
 															RuntimeServices.SetProperty((object)GameObject.Find("Main Camera").GetComponent("MouseLook"), "enabled", (object)true);
 															RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("MouseLook"), "enabled", (object)true);
@@ -147,13 +139,11 @@ public class TextController : MonoBehaviour
 																RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("MouseLook"), "enabled", (object)true);
 																RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "enabled", (object)true);
 																RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "finalstepmode", (object)true);
-																float y5 = 16.71994f * -1;
 																Vector3 position8 = GameObject.Find("Collider").transform.position;
-																position8.x = y5;
+																position8.x = -16.71994f;
 																GameObject.Find("Collider").transform.position = position8;
-																int y6 = (int)0;
 																Vector3 position9 = GameObject.Find("OutsideCollider").transform.position;
-																position9.x = y6;
+																position9.x = 0f;
 																GameObject.Find("OutsideCollider").transform.position = position9;
 															}
 														}
@@ -171,17 +161,14 @@ public class TextController : MonoBehaviour
 		}
 		else
 		{
-			int x4 = 1000;
 			Vector3 position10 = this.blackbox.transform.position;
-			position10.x = x4;
+			position10.x = 1000f;
 			this.blackbox.transform.position = position10;
-			int x5 = 1000;
 			Vector3 position11 = this.textstring1.transform.position;
-			position11.x = x5;
+			position11.x = 1000f;
 			this.textstring1.transform.position = position11;
-			int x6 = 1000;
 			Vector3 position12 = this.textstring2.transform.position;
-			position12.x = x6;
+			position12.x = 1000f;
 			this.textstring2.transform.position = position12;
 		}
 	}
