@@ -44,10 +44,10 @@ public class Stepoutside : MonoBehaviour
 			{
 				RenderSettings.fogColor = new Color(1f, 1f, 1f);
 			}
-			((Camera)this.maincamera.camera).backgroundColor += new Color(2f * Time.deltaTime, 2f * Time.deltaTime, 2f * Time.deltaTime);
-			if (((Camera)this.maincamera.camera).backgroundColor.r > 1f)
+			this.maincamera.camera.backgroundColor += new Color(2f * Time.deltaTime, 2f * Time.deltaTime, 2f * Time.deltaTime);
+			if (this.maincamera.camera.backgroundColor.r > 1f)
 			{
-				((Camera)this.maincamera.camera).backgroundColor = new Color(1f, 1f, 1f);
+				this.maincamera.camera.backgroundColor = new Color(1f, 1f, 1f);
 			}
 			this.orangelight.light.intensity = this.orangelight.light.intensity - Time.deltaTime * 2f;
 			if (this.orangelight.light.intensity < 0f)
@@ -69,8 +69,8 @@ public class Stepoutside : MonoBehaviour
 			{
 				RuntimeServices.SetProperty((object)this.noisebox.GetComponent(typeof(AudioSource)), "volume", 0);
 			}
-			((ParticleEmitter)this.particlesystem.particleEmitter).minEmission = 100f;
-			((ParticleEmitter)this.particlesystem.particleEmitter).maxEmission = 100f;
+			this.particlesystem.particleEmitter.minEmission = 100f;
+			this.particlesystem.particleEmitter.maxEmission = 100f;
 			if (!this.lastline)
 			{
 				if (RenderSettings.fogColor.r > 0.9f)

@@ -46,10 +46,10 @@ public class a : MonoBehaviour
 			{
 				RenderSettings.fogColor = new Color(0f, 0f, 0f);
 			}
-			((Camera)this.maincamera.camera).backgroundColor -= new Color(2f * Time.deltaTime, 2f * Time.deltaTime, 2f * Time.deltaTime);
-			if (((Camera)this.maincamera.camera).backgroundColor.r < 0f)
+			this.maincamera.camera.backgroundColor -= new Color(2f * Time.deltaTime, 2f * Time.deltaTime, 2f * Time.deltaTime);
+			if (this.maincamera.camera.backgroundColor.r < 0f)
 			{
-				((Camera)this.maincamera.camera).backgroundColor = new Color(0f, 0f, 0f);
+				this.maincamera.camera.backgroundColor = new Color(0f, 0f, 0f);
 			}
 			this.orangelight.light.intensity = this.orangelight.light.intensity + Time.deltaTime * 2f;
 			if (this.orangelight.light.intensity > 0.5f)
@@ -71,8 +71,8 @@ public class a : MonoBehaviour
 			{
 				RuntimeServices.SetProperty((object)this.noisebox.GetComponent(typeof(AudioSource)), "volume", 0.66f);
 			}
-			((ParticleEmitter)this.particlesystem.particleEmitter).maxEmission = 0f;
-			((ParticleEmitter)this.particlesystem.particleEmitter).minEmission = 0f;
+			this.particlesystem.particleEmitter.maxEmission = 0f;
+			this.particlesystem.particleEmitter.minEmission = 0f;
 			if (!this.triggerreturn)
 			{
 				if (RenderSettings.fogColor.r < 0.1f)
@@ -85,9 +85,8 @@ public class a : MonoBehaviour
 							RuntimeServices.SetProperty((object)GameObject.Find("Main Camera").GetComponent("MouseLook"), "enabled", (object)false);
 							RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("MouseLook"), "enabled", (object)false);
 							RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "enabled", (object)false);
-							int y = (int)-100;
 							Vector3 position = GameObject.Find("midpoint").transform.position;
-							position.y = y;
+							position.y = -100f;
 							GameObject.Find("midpoint").transform.position = position;
 							UnityScript.Lang.UnityRuntimeServices.Invoke((object)GameObject.Find("Gametext").GetComponent(typeof(TextController)), "setmessage", new object[]
 							{
