@@ -24,7 +24,7 @@ public class Inittrees : MonoBehaviour
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree1"));
 			gameObject.transform.position = vector;
 			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
-			i = checked(i + 1);
+			i++;
 		}
 		i = 0;
 		while (i < 80)
@@ -38,7 +38,7 @@ public class Inittrees : MonoBehaviour
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree2"));
 			gameObject.transform.position = vector;
 			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
-			i = checked(i + 1);
+			i++;
 		}
 		i = 0;
 		while (i < 30)
@@ -52,7 +52,7 @@ public class Inittrees : MonoBehaviour
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree3"));
 			gameObject.transform.position = vector;
 			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
-			i = checked(i + 1);
+			i++;
 		}
 		i = 0;
 		while (i < 10)
@@ -66,7 +66,7 @@ public class Inittrees : MonoBehaviour
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree4"));
 			gameObject.transform.position = vector;
 			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
-			i = checked(i + 1);
+			i++;
 		}
 		i = 0;
 		while (i < 2)
@@ -80,7 +80,7 @@ public class Inittrees : MonoBehaviour
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree5"));
 			gameObject.transform.position = vector;
 			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
-			i = checked(i + 1);
+			i++;
 		}
 	}
 	public void Main()

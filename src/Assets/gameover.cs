@@ -14,8 +14,8 @@ public class gameover : MonoBehaviour
 		{
 			Application.Quit();
 		}
-		this.timespent = checked(this.timespent + 1);
-		if (this.timespent > checked(13 * 60))
+		this.timespent++;
+		if (this.timespent > 13 * 60)
 		{
 			Application.LoadLevel(0);
 		}
