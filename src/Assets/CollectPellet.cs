@@ -15,7 +15,7 @@ public class CollectPellet : MonoBehaviour
 		{
 			base.audio.clip = this.clip[0];
 			AudioSource.PlayClipAtPoint(this.clip[0], new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z));
-			variableholder x = (variableholder)other.GetComponent(typeof(variableholder));
+			variableholder holder = (variableholder)other.GetComponent(typeof(variableholder));
 			RuntimeServices.SetProperty((object)GameObject.Find("Main Camera").GetComponent("MouseLook"), "enabled", (object)false);
 			RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("MouseLook"), "enabled", (object)false);
 			RuntimeServices.SetProperty((object)GameObject.Find("First Person Controller").GetComponent("FPSWalker"), "enabled", (object)false);
@@ -30,7 +30,7 @@ public class CollectPellet : MonoBehaviour
 			Vector3 position = GameObject.Find("kidinsnowfield").transform.position;
 			position.y = 7.19f;
 			GameObject.Find("kidinsnowfield").transform.position = position;
-			x.haspellet = x.haspellet + 1;
+			holder.haspellet = holder.haspellet + 1;
 			UnityEngine.Object.Destroy(base.transform.parent.gameObject);
 		}
 	}

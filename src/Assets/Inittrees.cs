@@ -11,7 +11,7 @@ public class Inittrees : MonoBehaviour
 		UnityEngine.Random.seed = 4;
 		int i = default(int);
 		Vector3 vector = new Vector3(0f, 0f, 0f);
-		GameObject gameObject = null;
+		GameObject tree = null;
 		i = 0;
 		while (i < 100)
 		{
@@ -21,9 +21,9 @@ public class Inittrees : MonoBehaviour
 				vector.x = vector.x + 5000f;
 			}
 			vector.y = vector.y + Terrain.activeTerrain.SampleHeight(vector);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree1"));
-			gameObject.transform.position = vector;
-			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
+			tree = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree1"));
+			tree.transform.position = vector;
+			tree.transform.localScale = new Vector3(25f, 25f, 25f);
 			i++;
 		}
 		i = 0;
@@ -35,9 +35,9 @@ public class Inittrees : MonoBehaviour
 				vector.x = vector.x + 5000f;
 			}
 			vector.y = vector.y + Terrain.activeTerrain.SampleHeight(vector);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree2"));
-			gameObject.transform.position = vector;
-			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
+			tree = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree2"));
+			tree.transform.position = vector;
+			tree.transform.localScale = new Vector3(25f, 25f, 25f);
 			i++;
 		}
 		i = 0;
@@ -49,9 +49,9 @@ public class Inittrees : MonoBehaviour
 				vector.x = vector.x + 5000f;
 			}
 			vector.y = vector.y + Terrain.activeTerrain.SampleHeight(vector);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree3"));
-			gameObject.transform.position = vector;
-			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
+			tree = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree3"));
+			tree.transform.position = vector;
+			tree.transform.localScale = new Vector3(25f, 25f, 25f);
 			i++;
 		}
 		i = 0;
@@ -63,9 +63,9 @@ public class Inittrees : MonoBehaviour
 				vector.x = vector.x + 5000f;
 			}
 			vector.y = vector.y + Terrain.activeTerrain.SampleHeight(vector);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree4"));
-			gameObject.transform.position = vector;
-			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
+			tree = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree4"));
+			tree.transform.position = vector;
+			tree.transform.localScale = new Vector3(25f, 25f, 25f);
 			i++;
 		}
 		i = 0;
@@ -77,9 +77,9 @@ public class Inittrees : MonoBehaviour
 				vector.x = vector.x + 5000f;
 			}
 			vector.y = vector.y + Terrain.activeTerrain.SampleHeight(vector);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree5"));
-			gameObject.transform.position = vector;
-			gameObject.transform.localScale = new Vector3(25f, 25f, 25f);
+			tree = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tree5"));
+			tree.transform.position = vector;
+			tree.transform.localScale = new Vector3(25f, 25f, 25f);
 			i++;
 		}
 	}

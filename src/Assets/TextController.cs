@@ -172,12 +172,12 @@ public class TextController : MonoBehaviour
 			this.textstring2.transform.position = position12;
 		}
 	}
-	public void setmessage(string t, string t2, int tme, int voic, int fu)
+	public void setmessage(string message, string message2, int tme, int voic, int followup)
 	{
-		this.currentmessage = t;
-		this.currentmessage2 = t2;
+		this.currentmessage = message;
+		this.currentmessage2 = message2;
 		this.showmessage = tme;
-		this.followup = fu;
+		this.followup = followup;
 		if (voic == 0)
 		{
 			base.audio.clip = this.clip[0];
